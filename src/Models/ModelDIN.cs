@@ -49,6 +49,7 @@ namespace EVRIVIA.Models
         public virtual DbSet<integrantes> integrantes { get; set; }
         public virtual DbSet<solicitudes> solicitudes { get; set; }
         public virtual DbSet<vacaciones> vacaciones { get; set; }
+        public virtual DbSet<organigrama> organigrama { get; set; }
     
         /// <summary>
         /// Maps the read-only team view; rows come from the view, so inserts or updates through
@@ -594,6 +595,11 @@ namespace EVRIVIA.Models
             modelBuilder.Entity<talnoVex>()
                 .Property(e => e.rol)
                 .IsUnicode(false);
+
+            modelBuilder.Entity<organigrama>()
+                .HasMany(e => e.organigrama1)
+                .WithOptional(e => e.organigrama2)
+                .HasForeignKey(e => e.idPadreOrganigrama);
         }
     }
 }

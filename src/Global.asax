@@ -1,0 +1,1 @@
+<%@ Application Codebehind="Global.asax.cs" Inherits="EVRIVIA.MvcApplication" Language="C#" %>
