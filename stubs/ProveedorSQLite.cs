@@ -1,11 +1,13 @@
 // STAND-IN: bridges Entity Framework 6 to SQLite in place of SQL Server, which can't run on these
 // machines. It wraps the served System.Data.SQLite.EF6 provider and adds what it lacks for this
 // model: the store types text, ntext, date and time, and the function changes() in place of
-// last_rows_affected(), which only the native SQLite.Interop library defines.
+// last_rows_affected(), which only the native SQLite.Interop library defines; a value cast to text (x.ToString())
+// becomes '' || x, because the provider drops that cast and SQLite never finds an integer equal to a text.
 using System;
 using System.Data.Common;
 using System.Data.Entity.Core.Common;
 using System.Data.Entity.Core.Common.CommandTrees;
+using System.Data.Entity.Core.Common.CommandTrees.ExpressionBuilder;
 using System.Data.Entity.Core.Metadata.Edm;
 using System.Data.SQLite.EF6;
 using System.IO;
@@ -34,9 +36,25 @@ namespace EVRIVIA.Stubs
 
         protected override DbCommandDefinition CreateDbCommandDefinition(DbProviderManifest providerManifest, DbCommandTree commandTree)
         {
+            DbQueryCommandTree consulta = commandTree as DbQueryCommandTree;
+            if (consulta != null)
+            {
+                commandTree = new DbQueryCommandTree(consulta.MetadataWorkspace, consulta.DataSpace, consulta.Query.Accept(new ComoTexto()));
+            }
             DbCommand comando = original.CreateCommandDefinition(((ManifiestoSQLite)providerManifest).Original, commandTree).CreateCommand();
             comando.CommandText = comando.CommandText.Replace("last_rows_affected()", "changes()");
             return CreateCommandDefinition(comando);
+        }
+    }
+
+    internal sealed class ComoTexto : DefaultExpressionVisitor
+    {
+        public override DbExpression Visit(DbCastExpression expression)
+        {
+            DbExpression resultado = base.Visit(expression);
+            bool aTexto = ((PrimitiveType)expression.ResultType.EdmType).PrimitiveTypeKind == PrimitiveTypeKind.String;
+            bool desdeTexto = ((PrimitiveType)expression.Argument.ResultType.EdmType).PrimitiveTypeKind == PrimitiveTypeKind.String;
+            return aTexto && !desdeTexto ? EdmFunctions.Concat(DbExpression.FromString(""), resultado) : resultado;
         }
     }
 

@@ -199,10 +199,10 @@ namespace EVRIVIA.Controllers
 
             if (fileImgPortada != null)
             {
-                if(nombreImg != "~/assets/biblioteca/portada/moneda.png")
+                if(nombreImg != "moneda.png")
                 {
                     string strPath = MapearEnCarpeta("~/assets/biblioteca/portada/", biblioteca.imagenPortada);
-                    if (strPath != null && System.IO.File.Exists(strPath))
+                    if (strPath != null && System.IO.File.Exists(strPath) && biblioteca.imagenPortada != "~/assets/biblioteca/portada/moneda.png")
                     {
                         System.IO.File.Delete(strPath);
                     }

@@ -148,7 +148,7 @@ namespace EVRIVIA.Controllers
                 return RedirectToAction("comentarios",new {id=com.postId});
 
             }
-            return RedirectToAction("comentarios", new { id = com.postId });
+            return RedirectToAction("comentarios", new { id = datosRecibidos["postId"] });
 
         }
 

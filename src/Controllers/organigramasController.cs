@@ -1,4 +1,5 @@
 using System.Data.Entity;
+using System.Linq;
 using System.Web;
 using System.Web.Mvc;
 using EVRIVIA.Models;
@@ -15,7 +16,7 @@ namespace EVRIVIA.Controllers
         // GET: organigramas
         public ActionResult lista()
         {
-            return View();
+            return View(db.organigrama.ToList().Select(o => new EVRIVIA.Entidades.Organigrama { id = o.idOrganigrama, pid = o.idPadreOrganigrama, departamento = o.departamento, puesto = o.Puesto }));
         }
 
 

@@ -13,7 +13,7 @@ namespace EVRIVIA.Controllers
     {
 
         private ModelDIN db = new ModelDIN();
-        private ProcedimientosDataContext dtc = new ProcedimientosDataContext();
+        private ProcedimientosDataContext dtc = new ProcedimientosDataContext(new EVRIVIA.Stubs.ConexionProcedimientos(System.Configuration.ConfigurationManager.ConnectionStrings["SOLRENEXConnectionString"].ConnectionString));
 
         // GET: /talnoVex/
 
