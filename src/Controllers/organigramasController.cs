@@ -16,7 +16,7 @@ namespace EVRIVIA.Controllers
         // GET: organigramas
         public ActionResult lista()
         {
-            return View(db.organigrama.ToList().Select(o => new EVRIVIA.Entidades.Organigrama { id = o.idOrganigrama, pid = o.idPadreOrganigrama, departamento = o.departamento, puesto = o.Puesto }));
+            return View(db.organigrama.Select(o => new EVRIVIA.Entidades.Organigrama { id = o.idOrganigrama, pid = o.idPadreOrganigrama, departamento = o.departamento, puesto = o.Puesto }).ToList());
         }
 
 
