@@ -110,6 +110,13 @@ namespace EVRIVIA.Stubs
             return tipo.Facets.TryGetValue(nombre, false, out f) && f.Value != null && !f.IsUnbounded ? f : null;
         }
 
+        private static TypeUsage Decimal(PrimitiveType tipo, TypeUsage origen)
+        {
+            Facet precision = Faceta(origen, "Precision"), escala = Faceta(origen, "Scale");
+            return precision == null ? TypeUsage.CreateDecimalTypeUsage(tipo)
+                : TypeUsage.CreateDecimalTypeUsage(tipo, (byte)precision.Value, escala == null ? (byte)0 : (byte)escala.Value);
+        }
+
         public override TypeUsage GetEdmType(TypeUsage storeType)
         {
             PrimitiveType tipo = (PrimitiveType)storeType.EdmType;
@@ -123,9 +130,7 @@ namespace EVRIVIA.Stubs
                         ? TypeUsage.CreateStringTypeUsage(edm, unicode, fija)
                         : TypeUsage.CreateStringTypeUsage(edm, unicode, fija, (int)largo.Value);
                 case PrimitiveTypeKind.Decimal:
-                    Facet precision = Faceta(storeType, "Precision"), escala = Faceta(storeType, "Scale");
-                    return precision == null ? TypeUsage.CreateDecimalTypeUsage(edm)
-                        : TypeUsage.CreateDecimalTypeUsage(edm, (byte)precision.Value, escala == null ? (byte)0 : (byte)escala.Value);
+                    return Decimal(edm, storeType);
                 default:
                     return TypeUsage.CreateDefaultTypeUsage(edm);
             }
@@ -143,11 +148,7 @@ namespace EVRIVIA.Stubs
                     return largo == null ? TypeUsage.CreateStringTypeUsage(cadena, unicode, fija)
                         : TypeUsage.CreateStringTypeUsage(cadena, unicode, fija, (int)largo.Value);
                 case PrimitiveTypeKind.Decimal:
-                    Facet precision = Faceta(edmType, "Precision"), escala = Faceta(edmType, "Scale");
-                    return precision == null ? TypeUsage.CreateDecimalTypeUsage(Tipo("decimal"))
-                        : TypeUsage.CreateDecimalTypeUsage(Tipo("decimal"), (byte)precision.Value, escala == null ? (byte)0 : (byte)escala.Value);
-                case PrimitiveTypeKind.Time:
-                    return TypeUsage.CreateDefaultTypeUsage(Tipo("time"));
+                    return Decimal(Tipo("decimal"), edmType);
                 default:
                     return TypeUsage.CreateDefaultTypeUsage(GetStoreTypes().First(t => t.PrimitiveTypeKind == tipo));
             }
