@@ -22,6 +22,8 @@ namespace EVRIVIA.Tests
                 "VALUES ('E900', 'EMP900', 'Rosa', 'Mendez', 'G01', 'D02', 'P03', 'S01', '1990-01-01 00:00:00', '2020-01-01 00:00:00')");
             Navegador admin = Navegador.Administrador(sitio);
             string usuarios = sitio.Sql("SELECT count(*) FROM usuarios");
+            Assert.StartsWith("/sesiones/Index?ReturnUrl=", new Navegador(sitio).Get("/talnoVex/Sincronizar_Usuarios").Destino);
+            Assert.Equal(usuarios, sitio.Sql("SELECT count(*) FROM usuarios"));
             Assert.Equal("/talnoVex", admin.Get("/talnoVex/Sincronizar_Usuarios").Destino);
             Assert.Equal("rosa.mendez|2|1", sitio.Sql("SELECT nickName || '|' || rolId || '|' || estado FROM usuarios WHERE codigo_Alterno = 'EMP900'"));
             Assert.Equal("ana.garcia", sitio.Sql("SELECT nickName FROM usuarios WHERE codigo_Alterno = 'EMP001'"));
@@ -44,6 +46,10 @@ namespace EVRIVIA.Tests
         {
             sitio.Sql("INSERT INTO usuarios (codigo_Alterno, nickName, password, rolId, estado) VALUES ('EXT01', 'externo', 'x', 2, 1)");
             string id = sitio.Sql("SELECT usuarioId FROM usuarios WHERE nickName = 'externo'");
+            Navegador usuario = new Navegador(sitio);
+            usuario.Entrar("luis.perez", "Usuario2026");
+            Assert.StartsWith("/sesiones/Index?ReturnUrl=", usuario.Get("/talnoVex/restablecerPass?usuarioId=" + id).Destino);
+            Assert.Equal("x", sitio.Sql("SELECT password FROM usuarios WHERE usuarioId = " + id));
             Assert.Equal("/talnoVex", Navegador.Administrador(sitio).Get("/talnoVex/restablecerPass?usuarioId=" + id).Destino);
             Assert.Equal("/comunidadDIN", new Navegador(sitio).Entrar("externo", "12345").Destino);
         }
@@ -61,6 +67,9 @@ namespace EVRIVIA.Tests
             n.Post("/usuarios/changePass", "/usuarios/miPerfil", "usuarioId", id, "passwordOld", "12345", "password", "Nueva1", "password2", "Nueva1");
             Assert.Equal("/comunidadDIN", new Navegador(sitio).Entrar("cambia", "Nueva1").Destino);
             Assert.Equal(HttpStatusCode.OK, new Navegador(sitio).Entrar("cambia", "12345").Estado);
+            n.Post("/usuarios/changePass", "/usuarios/miPerfil", "usuarioId", id, "passwordOld", "Nueva1", "password", "Año2026", "password2", "Año2026");
+            Assert.Equal(HttpStatusCode.OK, new Navegador(sitio).Entrar("cambia", "Aéo2026").Estado);
+            Assert.Equal("/comunidadDIN", new Navegador(sitio).Entrar("cambia", "Año2026").Destino);
         }
 
         [Fact]
@@ -71,9 +80,16 @@ namespace EVRIVIA.Tests
             string perfil = n.Get("/usuarios/miPerfil").Html;
             Assert.Contains("Luis Perez Soto", perfil);
             Assert.Contains("Matriz, Av. Reforma 100, Centro, 06000", perfil);
-            Assert.Equal("/usuarios/miPerfil", n.Post("/usuarios/GuardarImagen", "/usuarios/miPerfil", "usuarioId", 2, "file:luis.png", Encoding.ASCII.GetBytes("foto")).Destino);
-            Assert.True(sitio.Existe("assets/images/fotoPerfil/luis.png"));
-            Assert.Contains("<img src=\"/assets/images/fotoPerfil/luis.png\"", n.Get("/usuarios/Details/2").Html);
+            Assert.Equal("/usuarios/miPerfil", n.Post("/usuarios/GuardarImagen", "/usuarios/miPerfil", "usuarioId", 2, "file:foto.png", Encoding.ASCII.GetBytes("luis")).Destino);
+            Assert.True(sitio.Existe("assets/images/fotoPerfil/2_foto.png"));
+            Assert.Contains("<img src=\"/assets/images/fotoPerfil/2_foto.png\"", n.Get("/usuarios/Details/2").Html);
+
+            // Otro usuario con una imagen del mismo nombre no reemplaza la de Luis, y un archivo que no es imagen no se guarda.
+            Navegador.Administrador(sitio).Post("/usuarios/GuardarImagen", "/usuarios/miPerfil", "usuarioId", 1, "file:foto.png", Encoding.ASCII.GetBytes("ana"));
+            Assert.Equal("luis", new Navegador(sitio).Get("/assets/images/fotoPerfil/2_foto.png").Html);
+            n.Post("/usuarios/GuardarImagen", "/usuarios/miPerfil", "usuarioId", 2, "file:curriculum.pdf", Encoding.ASCII.GetBytes("%PDF"));
+            Assert.False(sitio.Existe("assets/images/fotoPerfil/2_curriculum.pdf") || sitio.Existe("assets/images/fotoPerfil/curriculum.pdf"));
+            Assert.Equal("~/assets/images/fotoPerfil/2_foto.png", sitio.Sql("SELECT imagenPerfil FROM usuarios WHERE usuarioId = 2"));
         }
 
         [Fact]

@@ -24,6 +24,8 @@ namespace EVRIVIA.Controllers
             return View(db.talnoVex.ToList());
         }
 
+        [SessionTimeout]
+        [Authorize(Roles = "1")]
         public ActionResult Sincronizar_Usuarios()
         {
             dtc.SINCRONIZAR_USUARIOS();
@@ -31,12 +33,16 @@ namespace EVRIVIA.Controllers
             return RedirectToAction("Index");
         }
 
+        [SessionTimeout]
+        [Authorize(Roles = "1")]
         public ActionResult Resincronizar_Nicknames()
         {
             dtc.RESINCRONIZAR_NICKNAMES();
             return RedirectToAction("Index");
         }
 
+        [SessionTimeout]
+        [Authorize(Roles = "1")]
         public ActionResult restablecerPass(long usuarioId){
             usuarios user = db.usuarios.Find(usuarioId);
             user.password = EVRIVIA.Models.Encriptacion.Encripta("12345", "E");

@@ -37,13 +37,21 @@ namespace EVRIVIA.Controllers
         [HttpPost] 
         public ActionResult GuardarImagen(long usuarioId, HttpPostedFileBase file)
         {
+            if (usuarioId != ((usuarios)Session["usuario"]).usuarioId)
+            {
+                return new HttpStatusCodeResult(HttpStatusCode.Forbidden);
+            }
             try
             {
                 usuarios personaSelecionado = db.usuarios.Find(usuarioId);
 
-                if (file != null)
+                if (file != null && !new[] { ".jpg", ".jpeg", ".png", ".gif", ".bmp" }.Contains(System.IO.Path.GetExtension(file.FileName).ToLowerInvariant()))
                 {
-                    string nombreArchivo = System.IO.Path.GetFileName(file.FileName);
+                    TempData["Message"] = "Seleccione una imagen";
+                }
+                else if (file != null)
+                {
+                    string nombreArchivo = usuarioId + "_" + System.IO.Path.GetFileName(file.FileName);
                     if (System.IO.File.Exists(Server.MapPath(personaSelecionado.imagenPerfil)))
                     {
                         System.IO.File.Delete(Server.MapPath(personaSelecionado.imagenPerfil));
@@ -57,7 +65,7 @@ namespace EVRIVIA.Controllers
             }
             catch (RetryLimitExceededException)
             {
-                ModelState.AddModelError("", "Unable to save changes. Try again, and if the problem persists, see your system administrator.");
+                TempData["Message"] = "Unable to save changes. Try again, and if the problem persists, see your system administrator.";
             }
 
             return RedirectToAction("miPerfil");
@@ -68,6 +76,10 @@ namespace EVRIVIA.Controllers
         [HttpPost]
         public ActionResult changePass(long usuarioId, FormCollection datosRecibidos)
         {
+            if (usuarioId != ((usuarios)Session["usuario"]).usuarioId)
+            {
+                return new HttpStatusCodeResult(HttpStatusCode.Forbidden);
+            }
             try
             {
                 usuarios personaSelecionado = db.usuarios.Find(usuarioId);
@@ -82,14 +94,18 @@ namespace EVRIVIA.Controllers
                     }
                     else
                     {
-                        ViewBag.Message = "Las contraseñas no Coinciden";
+                        TempData["Message"] = "Las contraseñas no Coinciden";
                     }
+                }
+                else
+                {
+                    TempData["Message"] = "La contraseña actual no es correcta";
                 }
                 return RedirectToAction("miPerfil");
             }
             catch (RetryLimitExceededException)
             {
-                ModelState.AddModelError("", "Unable to save changes. Try again, and if the problem persists, see your system administrator.");
+                TempData["Message"] = "Unable to save changes. Try again, and if the problem persists, see your system administrator.";
             }
 
             return RedirectToAction("miPerfil");

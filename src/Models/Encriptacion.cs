@@ -20,23 +20,29 @@ namespace EVRIVIA.Models
         }
         public static string Encripta(string stringToEncrypt, string key)
         {
-            DES.Key = MD5Hash(key);
-            DES.Mode = CipherMode.ECB;
+            lock (DES)
+            {
+                DES.Key = MD5Hash(key);
+                DES.Mode = CipherMode.ECB;
 
-            byte[] Buffer = ASCIIEncoding.ASCII.GetBytes(stringToEncrypt);
+                byte[] Buffer = Encoding.UTF8.GetBytes(stringToEncrypt);
 
-            return Convert.ToBase64String(DES.CreateEncryptor().TransformFinalBlock(Buffer, 0, Buffer.Length));
+                return Convert.ToBase64String(DES.CreateEncryptor().TransformFinalBlock(Buffer, 0, Buffer.Length));
+            }
         }
         public static string DesEncripta(string encryptedString, string key)
         {
             try
             {
-                DES.Key = MD5Hash(key);
-                DES.Mode = CipherMode.ECB;
+                lock (DES)
+                {
+                    DES.Key = MD5Hash(key);
+                    DES.Mode = CipherMode.ECB;
 
-                byte[] Buffer = Convert.FromBase64String(encryptedString);
+                    byte[] Buffer = Convert.FromBase64String(encryptedString);
 
-                return ASCIIEncoding.ASCII.GetString(DES.CreateDecryptor().TransformFinalBlock(Buffer, 0, Buffer.Length));
+                    return Encoding.UTF8.GetString(DES.CreateDecryptor().TransformFinalBlock(Buffer, 0, Buffer.Length));
+                }
             }
             catch (Exception)
             {
