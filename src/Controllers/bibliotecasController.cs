@@ -268,6 +268,10 @@ namespace EVRIVIA.Controllers
         public ActionResult DeleteConfirmed(long id)
         {
             biblioteca biblioteca = db.biblioteca.Find(id);
+            if (biblioteca == null)
+            {
+                return HttpNotFound();
+            }
 
             string filePath = MapearEnCarpeta("~/assets/biblioteca/pdf/", biblioteca.ubicacion);
             if (filePath != null && System.IO.File.Exists(filePath))

@@ -56,7 +56,7 @@ namespace EVRIVIA.Controllers
         [Authorize(Roles = "1")]
         public ActionResult Create([Bind(Include = "categoriaId,categoria,classCategoria")] categoriaBiblioteca categoriaBiblioteca)
         {
-            categoriaBiblioteca.classCategoria = categoriaBiblioteca.categoria.Replace(" ", "_");
+            categoriaBiblioteca.classCategoria = categoriaBiblioteca.categoria?.Replace(" ", "_");
 
             if (ModelState.IsValid)
             {
@@ -94,7 +94,7 @@ namespace EVRIVIA.Controllers
         [Authorize(Roles = "1")]
         public ActionResult Edit([Bind(Include = "categoriaId,categoria,classCategoria")] categoriaBiblioteca categoriaBiblioteca)
         {
-            categoriaBiblioteca.classCategoria = categoriaBiblioteca.categoria.Replace(" ", "_");
+            categoriaBiblioteca.classCategoria = categoriaBiblioteca.categoria?.Replace(" ", "_");
             if (ModelState.IsValid)
             {
                 db.Entry(categoriaBiblioteca).State = EntityState.Modified;
@@ -129,6 +129,10 @@ namespace EVRIVIA.Controllers
         public ActionResult DeleteConfirmed(long id)
         {
             categoriaBiblioteca categoriaBiblioteca = db.categoriaBiblioteca.Find(id);
+            if (categoriaBiblioteca == null)
+            {
+                return HttpNotFound();
+            }
             db.categoriaBiblioteca.Remove(categoriaBiblioteca);
             db.SaveChanges();
             return RedirectToAction("Index");

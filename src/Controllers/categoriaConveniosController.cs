@@ -77,8 +77,8 @@ namespace EVRIVIA.Controllers
         [Authorize(Roles = "1")]
         public ActionResult Create([Bind(Include = "categoriaId,categoria,creadoPor")] categoriaConvenios categoriaConvenios)
         {
-            // This is set before the ModelState check, so any posted creadoPor value is replaced.
-            categoriaConvenios.creadoPor = 1;
+            // This is set before the ModelState check, so the session user replaces any posted creadoPor value.
+            categoriaConvenios.creadoPor = ((usuarios)Session["usuario"]).usuarioId;
             if (ModelState.IsValid)
             {
                 db.categoriaConvenios.Add(categoriaConvenios);
@@ -120,8 +120,8 @@ namespace EVRIVIA.Controllers
         [Authorize(Roles = "1")]
         public ActionResult Edit([Bind(Include = "categoriaId,categoria,creadoPor")] categoriaConvenios categoriaConvenios)
         {
-            // As in Create, the posted creadoPor is replaced before validation.
-            categoriaConvenios.creadoPor = 1;
+            // As in Create, the posted creadoPor is replaced before validation, here by the stored creator.
+            categoriaConvenios.creadoPor = db.categoriaConvenios.Where(c => c.categoriaId == categoriaConvenios.categoriaId).Select(c => c.creadoPor).FirstOrDefault();
             if (ModelState.IsValid)
             {
                 // Marking the detached entity Modified makes SaveChanges write every mapped column
@@ -161,6 +161,10 @@ namespace EVRIVIA.Controllers
             // Only a POST with an antiforgery token reaches this action. The GET Delete action
             // only shows the confirmation view.
             categoriaConvenios categoriaConvenios = db.categoriaConvenios.Find(id);
+            if (categoriaConvenios == null)
+            {
+                return HttpNotFound();
+            }
             db.categoriaConvenios.Remove(categoriaConvenios);
             db.SaveChanges();
             return RedirectToAction("Index");

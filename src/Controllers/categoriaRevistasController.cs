@@ -149,6 +149,10 @@ namespace EVRIVIA.Controllers
             // Only the POST removes the row. The id comes from the form, and the antiforgery token
             // must validate.
             categoriaRevista categoriaRevista = db.categoriaRevista.Find(id);
+            if (categoriaRevista == null)
+            {
+                return HttpNotFound();
+            }
             db.categoriaRevista.Remove(categoriaRevista);
             db.SaveChanges();
             return RedirectToAction("Index");

@@ -187,6 +187,10 @@ namespace EVRIVIA.Controllers
             // The delete runs only on the antiforgery-checked POST, after the GET confirmation
             // page.
             categoriasBlog categoriasBlog = db.categoriasBlog.Find(id);
+            if (categoriasBlog == null)
+            {
+                return HttpNotFound();
+            }
             db.categoriasBlog.Remove(categoriasBlog);
             db.SaveChanges();
             return RedirectToAction("Index");

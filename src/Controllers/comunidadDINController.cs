@@ -107,8 +107,8 @@ namespace EVRIVIA.Controllers
 
             p.titulo = datosRecibidos["titulo"];
             p.contenido = datosRecibidos["contenido"];
-            string nombreImagen = Path.GetFileName(imagen.FileName);
-            p.imagen = "~/assets/images/blog/" + nombreImagen;
+            string nombreImagen = imagen != null ? Path.GetFileName(imagen.FileName) : null;
+            p.imagen = imagen != null ? "~/assets/images/blog/" + nombreImagen : null;
             p.fecha_Creacion = DateTime.Now;
             p.creado_Por = user.usuarioId;
             p.estado = true;
@@ -117,7 +117,10 @@ namespace EVRIVIA.Controllers
 
             db.postBlog.Add(p);
             db.SaveChanges();
-            imagen.SaveAs(Server.MapPath("~/assets/images/blog/" + nombreImagen));
+            if (imagen != null)
+            {
+                imagen.SaveAs(Server.MapPath("~/assets/images/blog/" + nombreImagen));
+            }
 
             return RedirectToAction("Index");
 
@@ -184,7 +187,7 @@ namespace EVRIVIA.Controllers
 
             string nombreArchivo = file != null ? Path.GetFileName(file.FileName) : null;
 
-            if (file != null)
+            if (file != null && ModelState.IsValid)
             {
                 string rutaAnterior = RutaImagenBlog(postBlog.imagen);
                 if (rutaAnterior != null && System.IO.File.Exists(rutaAnterior))
@@ -231,10 +234,16 @@ namespace EVRIVIA.Controllers
 
         [HttpPost, ActionName("Delete")]
         [ValidateAntiForgeryToken]
+        [SessionTimeout]
+        [Authorize(Roles = "1")]
         public ActionResult DeleteConfirmed(long id)
         {
 
             postBlog postBlog = db.postBlog.Find(id);
+            if (postBlog == null)
+            {
+                return HttpNotFound();
+            }
             db.postBlog.Remove(postBlog);
             db.SaveChanges();
 
@@ -246,10 +255,16 @@ namespace EVRIVIA.Controllers
 
         [HttpPost, ActionName("DeleteCom")]
         [ValidateAntiForgeryToken]
+        [SessionTimeout]
+        [Authorize(Roles = "1")]
         public ActionResult DeleteCom(long id,long postId)
         {
 
             comentariosBlog comentariosBlog = db.comentariosBlog.Find(id);
+            if (comentariosBlog == null)
+            {
+                return HttpNotFound();
+            }
             db.comentariosBlog.Remove(comentariosBlog);
             db.SaveChanges();
 

@@ -69,6 +69,11 @@ namespace EVRIVIA.Controllers
         [ValidateAntiForgeryToken]        
         public ActionResult Create(convenio convenio, HttpPostedFileBase file, FormCollection datosRecibidos)
         {
+            if (file == null)
+            {
+                ModelState.AddModelError("file", "Seleccione una imagen");
+                return Create();
+            }
             using (var transaccion = db.Database.BeginTransaction())
             {
 
@@ -130,7 +135,7 @@ namespace EVRIVIA.Controllers
         public ActionResult Edit([Bind(Include="convenioId,categoriaId,ubicacionImagen,descripcion,fechaVigencia,creadoPor,estado")] convenio convenio, HttpPostedFileBase file)
         {
             string nombreArchivo = file != null ? System.IO.Path.GetFileName(file.FileName) : null;
-            if (file != null) { 
+            if (file != null && ModelState.IsValid) { 
                 //si vienen datos en el campo file
                 if (EnCarpetaConvenios(convenio.ubicacionImagen) && System.IO.File.Exists(Server.MapPath(convenio.ubicacionImagen)))
                 {
@@ -187,6 +192,10 @@ namespace EVRIVIA.Controllers
         public ActionResult DeleteConfirmed(long id)
         {
             convenio convenio = db.convenio.Find(id);
+            if (convenio == null)
+            {
+                return HttpNotFound();
+            }
             db.convenio.Remove(convenio);
             db.SaveChanges();
             if (EnCarpetaConvenios(convenio.ubicacionImagen) && System.IO.File.Exists(Server.MapPath(convenio.ubicacionImagen)))

@@ -64,10 +64,11 @@ namespace EVRIVIA.Controllers
             eventos.modificado_Por = user.usuarioId;
             eventos.fecha_creado = DateTime.Now;
             eventos.fecha_mod = DateTime.Now;
+            string nombreArchivo = file != null ? System.IO.Path.GetFileName(file.FileName) : null;
             if (file != null && file.FileName != null)
             {
                 eventos.ruta_Adjunto = "~/assets/eventos/";
-                eventos.nombre_Adjunto = file.FileName;
+                eventos.nombre_Adjunto = nombreArchivo;
                 eventos.tipo_Adjunto = file.ContentType;
             }
 
@@ -76,7 +77,7 @@ namespace EVRIVIA.Controllers
 
             if (file != null && file.FileName != null)
                 {
-                    file.SaveAs(Server.MapPath("~/assets/eventos/" + file.FileName));
+                    file.SaveAs(Server.MapPath("~/assets/eventos/" + nombreArchivo));
                  }
                  return RedirectToAction("Index");
         }
@@ -109,22 +110,24 @@ namespace EVRIVIA.Controllers
         [ValidateAntiForgeryToken]
         public ActionResult Edit([Bind(Include="eventoId,titulo,descripcion,ruta_Adjunto,nombre_Adjunto,tipo_Adjunto,fecha_Inicio,fecha_final,creado_Por,modificado_Por,fecha_creado,fecha_mod")] eventos eventos, HttpPostedFileBase file)
         {
-            if (file != null)
+            string nombreArchivo = file != null ? System.IO.Path.GetFileName(file.FileName) : null;
+            if (file != null && ModelState.IsValid)
             {
                 //antes de almacenar guardo el nombre del archivo anerior para elimnarlo de la carpeta que lo guarda asi evito guardar
                 //archivos innecesarios.
-                if (System.IO.File.Exists(Server.MapPath(eventos.ruta_Adjunto + eventos.nombre_Adjunto)))
+                string rutaAnterior = Server.MapPath("~/assets/eventos/" + System.IO.Path.GetFileName(eventos.nombre_Adjunto));
+                if (System.IO.File.Exists(rutaAnterior))
                 {
-                    System.IO.File.Delete(Server.MapPath(eventos.ruta_Adjunto + eventos.nombre_Adjunto));
+                    System.IO.File.Delete(rutaAnterior);
                 }
                 //guarda la ruta donde se alamcenara y el archivo en la base de datos
                 eventos.ruta_Adjunto = "~/assets/eventos/";
-                eventos.nombre_Adjunto = file.FileName;
+                eventos.nombre_Adjunto = nombreArchivo;
                 eventos.tipo_Adjunto = file.ContentType;
                 //si ya existe un archivo igual en la ruta lo elimino
-                if (System.IO.File.Exists(Server.MapPath("~/assets/eventos/" + file.FileName)))
+                if (System.IO.File.Exists(Server.MapPath("~/assets/eventos/" + nombreArchivo)))
                 {
-                    System.IO.File.Delete(Server.MapPath("~/assets/eventos/" + file.FileName));
+                    System.IO.File.Delete(Server.MapPath("~/assets/eventos/" + nombreArchivo));
                 }                
             }
             EVRIVIA.Models.usuarios user = (EVRIVIA.Models.usuarios)Session["usuario"];
@@ -137,7 +140,7 @@ namespace EVRIVIA.Controllers
                 //guardamos el archivo anexado en la ruta especificada
                 if (file != null)
                 {
-                    file.SaveAs(Server.MapPath("~/assets/eventos/" + file.FileName));
+                    file.SaveAs(Server.MapPath("~/assets/eventos/" + nombreArchivo));
                 }
                 return RedirectToAction("Index");
             }
@@ -171,6 +174,10 @@ namespace EVRIVIA.Controllers
         public ActionResult DeleteConfirmed(long id)
         {
             eventos eventos = db.eventos.Find(id);
+            if (eventos == null)
+            {
+                return HttpNotFound();
+            }
             db.eventos.Remove(eventos);
             db.SaveChanges();
             return RedirectToAction("Index");
