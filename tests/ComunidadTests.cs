@@ -139,6 +139,8 @@ namespace EVRIVIA.Tests
         public void EventoConAdjuntoSeCreaEditaYElimina()
         {
             Navegador n = Navegador.Administrador(sitio);
+            Assert.Contains("field-validation-error", n.Post("/eventos/Create", "/eventos/Create", "titulo", "Sin descripción", "descripcion", "",
+                "fecha_Inicio", "2026-12-20", "fecha_final", "2026-12-21").Html);
             Assert.Equal("/eventos", n.Post("/eventos/Create", "/eventos/Create", "titulo", "Posada", "descripcion", "Posada anual",
                 "fecha_Inicio", "2026-12-20", "fecha_final", "2026-12-21", "file:documentos/invitacion.pdf", Encoding.ASCII.GetBytes("%PDF inv")).Destino);
             string id = sitio.Sql("SELECT eventoId FROM eventos WHERE titulo = 'Posada'");

@@ -64,6 +64,10 @@ namespace EVRIVIA.Controllers
             eventos.modificado_Por = user.usuarioId;
             eventos.fecha_creado = DateTime.Now;
             eventos.fecha_mod = DateTime.Now;
+            if (!ModelState.IsValid)
+            {
+                return View(eventos);
+            }
             string nombreArchivo = file != null ? System.IO.Path.GetFileName(file.FileName) : null;
             if (file != null && file.FileName != null)
             {
