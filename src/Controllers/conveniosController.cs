@@ -20,7 +20,7 @@ namespace EVRIVIA.Controllers
 
         public ActionResult Index()
         {
-            var convenio = db.convenio.Include(c => c.usuarios).Select(c => c);
+            var convenio = db.convenio.Include(c => c.usuarios);
             return View(convenio.ToList());
         }
 

@@ -58,7 +58,7 @@ namespace EVRIVIA.Controllers
         [ValidateAntiForgeryToken]
         public ActionResult Create([Bind(Include="eventoId,titulo,descripcion,ruta_Adjunto,nombre_Adjunto,tipo_Adjunto,fecha_Inicio,fecha_final,creado_Por,modificado_Por,fecha_creado,fecha_mod")] eventos eventos, HttpPostedFileBase file)
         {
-            EVRIVIA.Models.usuarios user = (EVRIVIA.Models.usuarios)Session["usuario"];
+            usuarios user = (usuarios)Session["usuario"];
 
             eventos.creado_Por = user.usuarioId;
             eventos.modificado_Por = user.usuarioId;
@@ -134,7 +134,7 @@ namespace EVRIVIA.Controllers
                     System.IO.File.Delete(Server.MapPath("~/assets/eventos/" + nombreArchivo));
                 }                
             }
-            EVRIVIA.Models.usuarios user = (EVRIVIA.Models.usuarios)Session["usuario"];
+            usuarios user = (usuarios)Session["usuario"];
             eventos.modificado_Por = user.usuarioId;
             eventos.fecha_mod = DateTime.Now;
             if (ModelState.IsValid)

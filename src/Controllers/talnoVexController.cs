@@ -45,7 +45,7 @@ namespace EVRIVIA.Controllers
         [Authorize(Roles = "1")]
         public ActionResult restablecerPass(long usuarioId){
             usuarios user = db.usuarios.Find(usuarioId);
-            user.password = EVRIVIA.Models.Encriptacion.Encripta("12345", "E");
+            user.password = Encriptacion.Encripta("12345", "E");
             db.Entry(user).State = EntityState.Modified;
             db.SaveChanges();
             return RedirectToAction("Index");

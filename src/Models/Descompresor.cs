@@ -6,8 +6,6 @@ namespace EVRIVIA.Models
 {
     public class Descompresor
     {
-        private static string directoryPath = "~/assets/revistas/";
-
         /// <summary>
         /// Writes a ".gz" copy next to every file in the folder, skipping hidden files and files
         /// that already end in ".gz". Originals are left in place.
@@ -35,7 +33,6 @@ namespace EVRIVIA.Models
                                 fileStream.CopyTo(compressionStream);
                             }
                         }
-                        var info = new FileInfo($"{directoryPath}{Path.DirectorySeparatorChar}{fi.Name}.gz");
                     }
                 }
             }

@@ -11,11 +11,9 @@ namespace EVRIVIA.Seguridad
     {
         public override void OnActionExecuting(ActionExecutingContext filterContext)
         {
-            HttpContext ctx = HttpContext.Current;
-
-            if (System.Web.HttpContext.Current.Session["usuario"] == null)
+            if (HttpContext.Current.Session["usuario"] == null)
             {
-                filterContext.Result = new RedirectResult(("~/sesiones/cerrarSession"));
+                filterContext.Result = new RedirectResult("~/sesiones/cerrarSession");
                 // Returning here skips the base call, so the action never executes for a session
                 // without "usuario".
                 return;
